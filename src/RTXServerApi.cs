@@ -271,6 +271,20 @@ namespace RTXServerApi
 		}
 	}
 
+	[System.Runtime.InteropServices.ComEventInterface(typeof(RTXObjectEventAV), typeof(RTXObjectEventAV_EventProvider))]
+	[System.Runtime.InteropServices.ComVisible(false)]
+	public interface RTXObjectEventAV_Event
+	{
+		event RTXObjectEventAV_EventAVEventHandler EventAV;
+	}
+
+	[System.Runtime.InteropServices.ComEventInterface(typeof(RTXObjectEvent), typeof(RTXObjectEvent_EventProvider))]
+	[System.Runtime.InteropServices.ComVisible(false)]
+	public interface RTXObjectEvent_Event
+	{
+		event RTXObjectEvent_EventEventHandler Event;
+	}
+
 	// Delegate definition for member 'EventAV' in interface 'RTXObjectEventAV'.
 	[ComVisible(false)]
 	public delegate void RTXObjectEventAV_EventAVEventHandler ([MarshalAs(UnmanagedType.IDispatch)]object pCollection);
@@ -431,6 +445,13 @@ namespace RTXServerApi
 		object Call([In] int lIndex, [In, MarshalAs(UnmanagedType.Struct)] object vProperty);
 	}
 
+	[System.Runtime.InteropServices.Guid("873026A7-3AB3-11D5-A6D4-000000000000")]
+	[System.Runtime.InteropServices.CoClass(typeof(RTXCollectionClass))]
+	[System.Runtime.InteropServices.ComImport()]
+	public interface RTXCollection : IRTXCollection
+	{
+	}
+
 	// RTXCollection Coclass interface implementation
 	[System.Runtime.InteropServices.TypeLibType(((short)(2)))]
 	[System.Runtime.InteropServices.Guid("873026A8-3AB3-11D5-A6D4-685FABF118FD")]
@@ -490,6 +511,13 @@ namespace RTXServerApi
 		#endregion 
 	}
 
+	[System.Runtime.InteropServices.Guid("73A1052C-4F24-498D-9490-9BA58E1A82E4")]
+	[System.Runtime.InteropServices.CoClass(typeof(RTXObjectClass))]
+	[System.Runtime.InteropServices.ComImport()]
+	public interface RTXObject : IRTXObject, RTXObjectEvent_Event
+	{
+	}
+
 	[System.Runtime.InteropServices.Guid("E3FB7006-3B35-44B4-BA6C-685FABF118FC")]
 	[System.Runtime.InteropServices.TypeLibType(((short)(2)))]
 	[System.Runtime.InteropServices.ClassInterface(((short)(0)))]
@@ -533,6 +561,13 @@ namespace RTXServerApi
 
 
 
+
+	[System.Runtime.InteropServices.Guid("3379D525-31F2-4705-AB46-2E9478DC6A2B")]
+	[System.Runtime.InteropServices.CoClass(typeof(RTXSvrAPIClass))]
+	[System.Runtime.InteropServices.ComImport()]
+	public interface RTXSvrAPI : IRTXSvrAPI
+	{
+	}
 
 	// RTXSvrAPI Coclass interface implementation
 	[System.Runtime.InteropServices.TypeLibType(((short)(2)))]
