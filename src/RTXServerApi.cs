@@ -27,7 +27,7 @@ namespace RTXServerApi
 		
 		// Call the EventAV on the delegate for the source.
 		
-		public void EventAV (object A_1){ if (m_EventAVDelegate != null) {m_EventAVDelegate(A_1);}; }
+		public void EventAV (object pCollection){ if (m_EventAVDelegate != null) {m_EventAVDelegate(pCollection);} }
 		#endregion RTXObjectEventAV Members
 
 	}
@@ -58,7 +58,7 @@ namespace RTXServerApi
 		#region Public Members
 
 		// Add/Remove functions for the RTXObjectEventAV.
-		public void add_EventAV (RTXObjectEventAV_EventAVEventHandler A_1)
+		public void add_EventAV (RTXObjectEventAV_EventAVEventHandler handler)
 		{
 			bool lockTaken = false;
 			try
@@ -71,7 +71,7 @@ namespace RTXServerApi
 				int dwCookie = 0;
 				m_ConnectionPoint.Advise( aSinkHelper, out dwCookie );
 				aSinkHelper.m_dwCookie = dwCookie;
-				aSinkHelper.m_EventAVDelegate = A_1;
+				aSinkHelper.m_EventAVDelegate = handler;
 				m_aEventSinkHelpers.Add( aSinkHelper );
 			}
 			finally
@@ -81,7 +81,7 @@ namespace RTXServerApi
 			}
 		}
 
-		public void remove_EventAV (RTXObjectEventAV_EventAVEventHandler A_1)
+		public void remove_EventAV (RTXObjectEventAV_EventAVEventHandler handler)
 		{
 			bool lockTaken = false;
 			try
@@ -93,7 +93,7 @@ namespace RTXServerApi
 					for( int nIndex = 0; nIndex < nCount; nIndex++ )
 					{
 						RTXObjectEventAV_SinkHelper aSinkHelper = (RTXObjectEventAV_SinkHelper)m_aEventSinkHelpers[nIndex];
-						if( aSinkHelper.m_EventAVDelegate != null && aSinkHelper.m_EventAVDelegate.Equals( A_1 ) )
+						if( aSinkHelper.m_EventAVDelegate != null && aSinkHelper.m_EventAVDelegate.Equals( handler ) )
 						{
 							m_aEventSinkHelpers.RemoveAt( nIndex );
 							m_ConnectionPoint.Unadvise( aSinkHelper.m_dwCookie );
@@ -160,7 +160,7 @@ namespace RTXServerApi
 		
 		// Call the Event on the delegate for the source.
 		
-		public void Event (object A_1){ if (m_EventDelegate != null) {m_EventDelegate(A_1);}; }
+		public void Event (object pCollection){ if (m_EventDelegate != null) {m_EventDelegate(pCollection);} }
 		#endregion RTXObjectEvent Members
 
 	}
@@ -191,7 +191,7 @@ namespace RTXServerApi
 		#region Public Members
 
 		// Add/Remove functions for the RTXObjectEvent.
-		public void add_Event (RTXObjectEvent_EventEventHandler A_1)
+		public void add_Event (RTXObjectEvent_EventEventHandler handler)
 		{
 			bool lockTaken = false;
 			try
@@ -204,7 +204,7 @@ namespace RTXServerApi
 				int dwCookie = 0;
 				m_ConnectionPoint.Advise( aSinkHelper, out dwCookie );
 				aSinkHelper.m_dwCookie = dwCookie;
-				aSinkHelper.m_EventDelegate = A_1;
+				aSinkHelper.m_EventDelegate = handler;
 				m_aEventSinkHelpers.Add( aSinkHelper );
 			}
 			finally
@@ -214,7 +214,7 @@ namespace RTXServerApi
 			}
 		}
 
-		public void remove_Event (RTXObjectEvent_EventEventHandler A_1)
+		public void remove_Event (RTXObjectEvent_EventEventHandler handler)
 		{
 			bool lockTaken = false;
 			try
@@ -226,7 +226,7 @@ namespace RTXServerApi
 					for( int nIndex = 0; nIndex < nCount; nIndex++ )
 					{
 						RTXObjectEvent_SinkHelper aSinkHelper = (RTXObjectEvent_SinkHelper)m_aEventSinkHelpers[nIndex];
-						if( aSinkHelper.m_EventDelegate != null && aSinkHelper.m_EventDelegate.Equals( A_1 ) )
+						if( aSinkHelper.m_EventDelegate != null && aSinkHelper.m_EventDelegate.Equals( handler ) )
 						{
 							m_aEventSinkHelpers.RemoveAt( nIndex );
 							m_ConnectionPoint.Unadvise( aSinkHelper.m_dwCookie );
@@ -310,7 +310,7 @@ namespace RTXServerApi
 		void Remove([In, MarshalAs(UnmanagedType.Struct)] object vKey);
 		[DispId(103)]
 		[MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		void GetKeyValue([In] int lIndex, [Out, MarshalAs(UnmanagedType.Struct)] out object vVey, [Out, MarshalAs(UnmanagedType.Struct)] out object vValue);
+		void GetKeyValue([In] int lIndex, [Out, MarshalAs(UnmanagedType.Struct)] out object vKey, [Out, MarshalAs(UnmanagedType.Struct)] out object vValue);
 		[SpecialName]
 		[DispId(0)]
 		[MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -469,7 +469,7 @@ namespace RTXServerApi
 		public virtual extern void Remove([In, MarshalAs(UnmanagedType.Struct)] object vKey);
 		[DispId(103)]
 		[MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern void GetKeyValue([In] int lIndex, [Out, MarshalAs(UnmanagedType.Struct)] out object vVey, [Out, MarshalAs(UnmanagedType.Struct)] out object vValue);
+		public virtual extern void GetKeyValue([In] int lIndex, [Out, MarshalAs(UnmanagedType.Struct)] out object vKey, [Out, MarshalAs(UnmanagedType.Struct)] out object vValue);
 		[SpecialName]
 		[DispId(0)]
 		[MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

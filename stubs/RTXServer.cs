@@ -52,9 +52,9 @@ namespace RTXServerStandIn
 			}
 		}
 
-		public void GetKeyValue(int lIndex, out object vVey, out object vValue)
+		public void GetKeyValue(int lIndex, out object vKey, out object vValue)
 		{
-			vVey = m_aKeys[lIndex];
+			vKey = m_aKeys[lIndex];
 			vValue = m_aValues[lIndex];
 		}
 
