@@ -295,7 +295,7 @@ namespace RTXServerApi
 
 
 
-	[System.Runtime.InteropServices.TypeLibType(((short)(4160)))]
+	[System.Runtime.InteropServices.TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("873026A7-3AB3-11D5-A6D4-000000000000")]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface IRTXCollection : IRTXParams, System.Collections.IEnumerable
@@ -320,14 +320,14 @@ namespace RTXServerApi
 		[DispId(0)]
 		[MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		void set_Item([In, MarshalAs(UnmanagedType.Struct)] object vKey, [In, MarshalAs(UnmanagedType.Struct)] object pvValue);
-		[TypeLibFunc(((short)1))]
+		[TypeLibFunc(TypeLibFuncFlags.FRestricted)]
 		[DispId(-4)]
 		[MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
 	}
 
-	[System.Runtime.InteropServices.TypeLibType(((short)(4160)))]
+	[System.Runtime.InteropServices.TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("73A1052C-4F24-498D-9490-9BA58E1A82E4")]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface IRTXObject
@@ -342,7 +342,7 @@ namespace RTXServerApi
 		object Call2(enumCommand_ cmdID, [In, MarshalAs(UnmanagedType.IDispatch)] object pProperty);
 	}
 
-	[System.Runtime.InteropServices.TypeLibType(((short)(4160)))]
+	[System.Runtime.InteropServices.TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("94C6417E-FCAA-4B13-ABBE-F708C6705234")]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface IRTXParams
@@ -378,7 +378,7 @@ namespace RTXServerApi
 		}
 	}
 
-	[System.Runtime.InteropServices.TypeLibType(((short)(4160)))]
+	[System.Runtime.InteropServices.TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("12E634FC-ED82-401A-8DD5-3625FB56DBC7")]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface IRTXParamsKeys : System.Collections.IEnumerable
@@ -404,7 +404,7 @@ namespace RTXServerApi
 		}
 	}
 
-	[System.Runtime.InteropServices.TypeLibType(((short)(4160)))]
+	[System.Runtime.InteropServices.TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("D69B0B04-46B2-4845-A3A3-55CBE30204CA")]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface IRTXParamsValues : IRTXParamsKeys
@@ -430,7 +430,7 @@ namespace RTXServerApi
 		}
 	}
 
-	[System.Runtime.InteropServices.TypeLibType(((short)(4160)))]
+	[System.Runtime.InteropServices.TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("3379D525-31F2-4705-AB46-2E9478DC6A2B")]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface IRTXSvrAPI
@@ -453,9 +453,9 @@ namespace RTXServerApi
 	}
 
 	// RTXCollection Coclass interface implementation
-	[System.Runtime.InteropServices.TypeLibType(((short)(2)))]
+	[System.Runtime.InteropServices.TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.Guid("873026A8-3AB3-11D5-A6D4-685FABF118FD")]
-	[System.Runtime.InteropServices.ClassInterface(((short)(0)))]
+	[System.Runtime.InteropServices.ClassInterface(ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.ComImport()]
 	public class RTXCollectionClass : IRTXCollection, RTXCollection, IRTXParams, System.Collections.IEnumerable
 	{
@@ -479,7 +479,7 @@ namespace RTXServerApi
 		[DispId(0)]
 		[MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		public virtual extern void set_Item([In, MarshalAs(UnmanagedType.Struct)] object vKey, [In, MarshalAs(UnmanagedType.Struct)] object pvValue);
-		[TypeLibFunc(((short)1))]
+		[TypeLibFunc(TypeLibFuncFlags.FRestricted)]
 		[DispId(-4)]
 		[MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
@@ -519,8 +519,8 @@ namespace RTXServerApi
 	}
 
 	[System.Runtime.InteropServices.Guid("E3FB7006-3B35-44B4-BA6C-685FABF118FC")]
-	[System.Runtime.InteropServices.TypeLibType(((short)(2)))]
-	[System.Runtime.InteropServices.ClassInterface(((short)(0)))]
+	[System.Runtime.InteropServices.TypeLibType(TypeLibTypeFlags.FCanCreate)]
+	[System.Runtime.InteropServices.ClassInterface(ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.ComSourceInterfaces("RTXServerApi.RTXObjectEvent\0RTXServerApi.RTXObjectEventAV\0\0")]
 	[System.Runtime.InteropServices.ComImport()]
 	public class RTXObjectClass : IRTXObject, RTXObject, RTXObjectEvent_Event, RTXObjectEventAV_Event
@@ -539,9 +539,9 @@ namespace RTXServerApi
 	}
 
 
-	[System.Runtime.InteropServices.TypeLibType(((short)4096))]
+	[System.Runtime.InteropServices.TypeLibType(TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("873026A8-3AB3-11D5-A6D4-685FABF119FE")]
-	[System.Runtime.InteropServices.InterfaceType(((short)2))]
+	[System.Runtime.InteropServices.InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface RTXObjectEvent
 	{
@@ -551,7 +551,7 @@ namespace RTXServerApi
 	}
 
 	[System.Runtime.InteropServices.Guid("873026A8-3AB3-11D5-A6D4-685FABF118FF")]
-	[System.Runtime.InteropServices.InterfaceType(((short)1))]
+	[System.Runtime.InteropServices.InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface RTXObjectEventAV
 	{
@@ -570,9 +570,9 @@ namespace RTXServerApi
 	}
 
 	// RTXSvrAPI Coclass interface implementation
-	[System.Runtime.InteropServices.TypeLibType(((short)(2)))]
+	[System.Runtime.InteropServices.TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[System.Runtime.InteropServices.Guid("E3FB7006-3B35-44B4-BA6C-685FABF118FB")]
-	[System.Runtime.InteropServices.ClassInterface(((short)(0)))]
+	[System.Runtime.InteropServices.ClassInterface(ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.ComImport()]
 	public class RTXSvrAPIClass : IRTXSvrAPI, RTXSvrAPI
 	{
