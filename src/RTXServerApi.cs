@@ -45,11 +45,9 @@ namespace RTXServerApi
 		// Initialization function that finds the IConnectionPoint corresponding to the source interface.
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint aConnectionPoint = null;
 			Guid connectionPointGuid = new Guid( new byte[]{0xa8, 0x26, 0x30, 0x87, 0xb3, 0x3a, 0xd5, 0x11, 0xa6, 0xd4, 0x68, 0x5f, 0xab, 0xf1, 0x18, 0xff} );
 
-			m_ConnectionPointContainer.FindConnectionPoint( ref connectionPointGuid, out aConnectionPoint );
-			m_ConnectionPoint = aConnectionPoint as System.Runtime.InteropServices.ComTypes.IConnectionPoint;
+			m_ConnectionPointContainer.FindConnectionPoint( ref connectionPointGuid, out m_ConnectionPoint );
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -68,9 +66,7 @@ namespace RTXServerApi
 					Init();
 
 				RTXObjectEventAV_SinkHelper aSinkHelper = new RTXObjectEventAV_SinkHelper();
-				int dwCookie = 0;
-				m_ConnectionPoint.Advise( aSinkHelper, out dwCookie );
-				aSinkHelper.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise( aSinkHelper, out aSinkHelper.m_dwCookie );
 				aSinkHelper.m_EventAVDelegate = handler;
 				m_aEventSinkHelpers.Add( aSinkHelper );
 			}
@@ -178,11 +174,9 @@ namespace RTXServerApi
 		// Initialization function that finds the IConnectionPoint corresponding to the source interface.
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint aConnectionPoint = null;
 			Guid connectionPointGuid = new Guid( new byte[]{0xa8, 0x26, 0x30, 0x87, 0xb3, 0x3a, 0xd5, 0x11, 0xa6, 0xd4, 0x68, 0x5f, 0xab, 0xf1, 0x19, 0xfe} );
 
-			m_ConnectionPointContainer.FindConnectionPoint( ref connectionPointGuid, out aConnectionPoint );
-			m_ConnectionPoint = aConnectionPoint as System.Runtime.InteropServices.ComTypes.IConnectionPoint;
+			m_ConnectionPointContainer.FindConnectionPoint( ref connectionPointGuid, out m_ConnectionPoint );
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -201,9 +195,7 @@ namespace RTXServerApi
 					Init();
 
 				RTXObjectEvent_SinkHelper aSinkHelper = new RTXObjectEvent_SinkHelper();
-				int dwCookie = 0;
-				m_ConnectionPoint.Advise( aSinkHelper, out dwCookie );
-				aSinkHelper.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise( aSinkHelper, out aSinkHelper.m_dwCookie );
 				aSinkHelper.m_EventDelegate = handler;
 				m_aEventSinkHelpers.Add( aSinkHelper );
 			}
